@@ -11,10 +11,7 @@ public class GalleryTests
     [Fact]
     public void ShowGalleryShowsTheAxisPhotosAndAOneFingerDragStepsThem()
     {
-        Scene scene = new Scene();
-        Host.Frames(1);
-        scene.Transitions.ShowGallery(1);
-        Host.Seconds(1.5f);
+        Scene scene = InGallery(1);
         Assert.False(scene.Viewer.activeSelf);
         Assert.True(scene.Gallery.activeSelf);
         Assert.Equal("coronal 0", scene.Photo.sprite.name);
@@ -29,10 +26,7 @@ public class GalleryTests
     [Fact]
     public void TheBackKeyReturnsFromTheGalleryAndQuitsFromTheViewer()
     {
-        Scene scene = new Scene();
-        Host.Frames(1);
-        scene.Transitions.ShowGallery(0);
-        Host.Seconds(1.5f);
+        Scene scene = InGallery(0);
         Input.PressKey(KeyCode.Escape);
         Host.Seconds(1.5f);
         Assert.True(scene.Viewer.activeSelf);
@@ -57,5 +51,14 @@ public class GalleryTests
         Assert.Equal(257, scene.Camera.cullingMask);
         scene.Toggles[1].SetStatus(false);
         Assert.Equal(1, scene.Camera.cullingMask);
+    }
+
+    private static Scene InGallery(int axisIndex)
+    {
+        Scene scene = new Scene();
+        Host.Frames(1);
+        scene.Transitions.ShowGallery(axisIndex);
+        Host.Seconds(1.5f);
+        return scene;
     }
 }
