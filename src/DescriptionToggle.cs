@@ -26,7 +26,7 @@ public class DescriptionToggle : MonoBehaviour {
 	{
         // Setting isOn raises onValueChanged when the value differs.
         try {m_Toggle.isOn = on;}
-		catch(Exception){Debug.Log("..........." + this.transform.name);}
+		catch(Exception){Debug.Log("..........." + this.transform.name); throw;}
 	}
 
 	public bool AnyTogglesOnInGroup()

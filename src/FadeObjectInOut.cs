@@ -68,7 +68,7 @@ public class FadeObjectInOut : MonoBehaviour {
     private IEnumerator FadeSequence(float fadeTime)
     {
         //set the conditions for fadeout
-        bool fadingOut = fadeTime < 0f; // the sign of the value fadeTime
+        bool fadingOut = 1f / fadeTime < 0f; // the sign of the value fadeTime, -0 included
         // Alpha per second, signed: 0.5 gives +2 and -0.5 gives -2. Zero gives infinity, ending
         // the fade in one frame.
         float fadingOutSpeed = 1f / fadeTime;
