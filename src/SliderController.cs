@@ -61,8 +61,7 @@ public class SliderController : MonoBehaviour
         {
             if (Input.touchCount > 0 || Input.GetMouseButton(0))
             {
-                float currentPosX = 0f;
-                currentPosX = Input.touchCount > 0 ? Input.touches[0].position.x : Input.mousePosition.x;
+                float currentPosX = Input.touchCount > 0 ? Input.touches[0].position.x : Input.mousePosition.x;
 
                 // we save the restult of multiplication directly inside the int
                 m_StepIncrease = (int)((currentPosX - m_StartPosX) / m_SingleStepValueOnScreen);
@@ -101,11 +100,11 @@ public class SliderController : MonoBehaviour
         if (null != onSelectPhoto)
         {
             // we transformate the value of slider in incresing offset (float)
-            float temp = m_Slider.value / m_SingleStepValueOnSlider;
+            float offset = m_Slider.value / m_SingleStepValueOnSlider;
 
             // to understand perfectly this step, you can print the value of the int
             //and the matching value of float
-            onSelectPhoto((int)Mathf.RoundToInt(temp));
+            onSelectPhoto(Mathf.RoundToInt(offset));
         }
     } 
 }
