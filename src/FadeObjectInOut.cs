@@ -12,7 +12,7 @@ public class FadeObjectInOut : MonoBehaviour {
     [SerializeField] private float MIN_ALPHA;
     [SerializeField] private float MAX_ALPHA;
 
-    private bool logInitialFadeSequence;
+    private bool isInitialFadeSequence;
     private Color custom_color;
     private SpriteRenderer spriteRnd;
 
@@ -24,7 +24,7 @@ public class FadeObjectInOut : MonoBehaviour {
         // If both start flags are set, the fade-out stops the fade-in and wins.
         if (fadeInOnStart)
         {
-            logInitialFadeSequence = true;
+            isInitialFadeSequence = true;
             FadeIn(fadeTime);
         }
 
@@ -36,9 +36,7 @@ public class FadeObjectInOut : MonoBehaviour {
 
     private float MaxAlpha()
     {
-        float max = 0f;
-        max = Mathf.Max(max, spriteRnd.color.a);
-        return max;
+        return Mathf.Max(0f, spriteRnd.color.a);
     }
 
     public void FadeIn()
@@ -71,23 +69,23 @@ public class FadeObjectInOut : MonoBehaviour {
         bool fadingOut = 1f / fadeTime < 0f; // the sign of the value fadeTime, -0 included
         // Alpha per second, signed: 0.5 gives +2 and -0.5 gives -2. Zero gives infinity, ending
         // the fade in one frame.
-        float fadingOutSpeed = 1f / fadeTime;
+        float fadeSpeed = 1f / fadeTime;
         // Re-enabled because a finished fade-out disables the renderer.
         spriteRnd.enabled = true;
         // Starting from the current alpha lets a reversed fade continue smoothly.
         float alphaValue = MaxAlpha(); // starting value
 
         //Starting value for the fade in
-        if (logInitialFadeSequence && !fadingOut)
+        if (isInitialFadeSequence && !fadingOut)
         {
             alphaValue = MIN_ALPHA;
-            logInitialFadeSequence = false;
+            isInitialFadeSequence = false;
         }
 
         // Start the visual fade in/out. Then loop ends.
         while ((alphaValue >= MIN_ALPHA && fadingOut) || (alphaValue <= MAX_ALPHA && !fadingOut))
         {
-            alphaValue += Time.deltaTime * fadingOutSpeed;
+            alphaValue += Time.deltaTime * fadeSpeed;
             Color newColor = custom_color;
             // Alpha never exceeds the sprite's starting alpha and stays within MIN_ALPHA to
             // MAX_ALPHA, which both default to 0.
